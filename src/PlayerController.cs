@@ -21,6 +21,7 @@ public class PlayerController : MonoBehaviour
 
     public void CLick()
     {
+        player.Move(target.transform.position);
     }
 
     public void SwitchCamera()
