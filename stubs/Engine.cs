@@ -11,12 +11,7 @@ namespace UnityEngine
     {
         public float x, y, z;
 
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
+        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
         public float sqrMagnitude => x * x + y * y + z * z;
 
@@ -32,7 +27,7 @@ namespace UnityEngine
         public Material(string name) => this.name = name;
     }
 
-    /// <summary>Positions without rotation or scale: a child's position is its parent's plus its local one.</summary>
+    /// <summary>No rotation or scale: a child's position is its parent's plus its local one.</summary>
     public class Transform
     {
         public Transform parent;
@@ -53,9 +48,7 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
-    public class MonoBehaviour : Component
-    {
-    }
+    public class MonoBehaviour : Component { }
 
     public class Renderer : Component
     {
@@ -77,7 +70,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        public string tag = "Untagged";
+        public string tag;
         public bool activeSelf { get; private set; } = true;
         public readonly Transform transform = new Transform();
         public readonly List<Component> components = new List<Component>();
@@ -169,7 +162,7 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Calls a script's method by name, private ones too, as the engine does; scripts without it are skipped.</summary>
+        /// <summary>Calls a script's method, private ones too, by name, as the engine does.</summary>
         static void Send(MonoBehaviour script, string message, params object[] args) =>
             script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, args);
     }
@@ -203,8 +196,6 @@ namespace UnityEngine.Advertisements
     {
         public static bool IsReady(string placementId) => false;
 
-        public static void Show(string placementId)
-        {
-        }
+        public static void Show(string placementId) { }
     }
 }
