@@ -133,10 +133,7 @@ namespace UnityEngine
             foreach (var script in scripts) Send(script, "Start");
             foreach (var message in new[] { "Update", "LateUpdate" })
             {
-                foreach (var o in objects.Where(o => o.activeSelf).ToArray())
-                {
-                    foreach (var script in o.components.OfType<MonoBehaviour>().ToArray()) Send(script, message);
-                }
+                foreach (var o in objects.Where(o => o.activeSelf).ToArray()) Send(o, message);
             }
             var colliders = objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToArray();
             for (int i = 0; i < colliders.Length; i++)
@@ -148,8 +145,8 @@ namespace UnityEngine
                     if ((a.transform.position - b.transform.position).sqrMagnitude > reach * reach) touching.Remove((a, b));
                     else if (touching.Add((a, b)))
                     {
-                        foreach (var script in a.gameObject.components.OfType<MonoBehaviour>().ToArray()) Send(script, "OnTriggerEnter", b);
-                        foreach (var script in b.gameObject.components.OfType<MonoBehaviour>().ToArray()) Send(script, "OnTriggerEnter", a);
+                        Send(a.gameObject, "OnTriggerEnter", b);
+                        Send(b.gameObject, "OnTriggerEnter", a);
                     }
                 }
             }
@@ -165,6 +162,12 @@ namespace UnityEngine
         /// <summary>Calls a script's method, private ones too, by name, as the engine does.</summary>
         static void Send(MonoBehaviour script, string message, params object[] args) =>
             script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, args);
+
+        /// <summary>Sends the message to every script on the object.</summary>
+        static void Send(GameObject o, string message, params object[] args)
+        {
+            foreach (var script in o.components.OfType<MonoBehaviour>().ToArray()) Send(script, message, args);
+        }
     }
 }
 
