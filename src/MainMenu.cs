@@ -18,8 +18,8 @@ public class MainMenu : MonoBehaviour
     }
 
     public void GameStart() {
-                // Shows an ad only when one is ready; the scene change never waits for it.
-                if (Advertisement.IsReady("video")) Advertisement.Show("video");
+        // Shows an ad only when one is ready; the scene change never waits for it.
+        if (Advertisement.IsReady("video")) Advertisement.Show("video");
         SceneManager.LoadScene(1);
     }
 }

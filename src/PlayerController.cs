@@ -16,7 +16,7 @@ public class PlayerController : MonoBehaviour
     void Update()
     {
         // Only the horizontal axis steers; the target always stays 2 units ahead in local space.
-        target.transform.localPosition = new Vector3(CrossPlatformInputManager.GetAxis("Horizontal"), 0, 2); ;
+        target.transform.localPosition = new Vector3(CrossPlatformInputManager.GetAxis("Horizontal"), 0, 2);
     }
 
     public void CLick()
