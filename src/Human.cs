@@ -14,7 +14,6 @@ public class Human : MonoBehaviour
         // Group 0 humans keep their initial material until someone converts them.
         humanRenerer.material = idmaterials[id];
         aICharacterControl = GetComponent<AICharacterControl>();
-        humanRenerer.material = idmaterials[id];
     }
 
     // Update is called once per frame
