@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
 
-// The game's jobs through the example's commands and scenes; one class, as the engine's state is static.
+// The game played through the example's commands and scenes; one class, as the engine's state is static.
 public class GameTests
 {
     public GameTests() => Example.Start();
